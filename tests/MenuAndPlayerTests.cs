@@ -1,0 +1,125 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// One class: the engine's state is static, so these tests must not run in parallel.
+public class MenuAndPlayerTests {
+	// Joined as the engine joins it: two AudioSources beside Menu2, styles filled as the inspector would.
+	static Menu2 StartMenu(string soundOn) {
+		PlayerPrefs.DeleteAll();
+		if (soundOn != null)
+			PlayerPrefs.SetString("SoundOn", soundOn);
+		var menuObject = new GameObject("Menu");
+		menuObject.AddComponent<AudioSource>();
+		menuObject.AddComponent<AudioSource>();
+		var menu = menuObject.AddComponent<Menu2>();
+		foreach (var field in typeof(Menu2).GetFields())
+			if (field.FieldType == typeof(GUIStyle))
+				field.SetValue(menu, new GUIStyle { name = field.Name });
+		menu.Start();
+		return menu;
+	}
+
+	// One frame, Update then OnGUI; returns what was drawn.
+	static string Frame(Menu2 menu, KeyCode key = KeyCode.None, float x = -1, float y = -1) {
+		var screen = new StringWriter();
+		Console.SetOut(screen);
+		Input.keyDown = key;
+		Input.tap = (x, y);
+		menu.Update();
+		menu.OnGUI();
+		return screen.ToString();
+	}
+
+	static PlayerProperties StartPlayer() {
+		var player = new GameObject("Player");
+		var rotation = player.AddComponent<PlayerRotation>();
+		var properties = player.AddComponent<PlayerProperties>();
+		properties.SPlayerRotation = rotation;
+		properties.GunTT = new GameObject("GunTT");
+		properties.GunMachine = new GameObject("GunMachine");
+		properties.Start();
+		return properties;
+	}
+
+	[Theory]
+	[InlineData(null, true, "True")]
+	[InlineData("False", false, "False")]
+	[InlineData("yes", true, "True")]
+	public void MenuStartPlaysOrKeepsSoundAsSaved(string saved, bool plays, string after) {
+		var menu = StartMenu(saved);
+		Assert.Equal((plays, plays), (menu.audio1.isPlaying, menu.audio2.isPlaying));
+		Assert.Equal(after, PlayerPrefs.GetString("SoundOn"));
+	}
+
+	[Fact]
+	public void SoundButtonSwapsAndSavesTheChoice() {
+		var menu = StartMenu(null);
+		Assert.Contains("button texSoundOn", Frame(menu, x: 1100, y: 250));
+		Assert.Equal((false, false, "False"), (menu.audio1.isPlaying, menu.audio2.isPlaying, PlayerPrefs.GetString("SoundOn")));
+		Assert.Contains("button texSoundOff", Frame(menu, x: 1100, y: 250));
+		Assert.Equal((true, true, "True"), (menu.audio1.isPlaying, menu.audio2.isPlaying, PlayerPrefs.GetString("SoundOn")));
+	}
+
+	[Fact]
+	public void PlayButtonStartsTheIndicatorAndLoadsLevelOne() {
+		Frame(StartMenu(null), x: 640, y: 370);
+		Assert.Equal((AndroidActivityIndicatorStyle.Large, true, 1, true), (Handheld.style, Handheld.indicatorStarted, Application.loadedLevel, Menu2.isPlay));
+	}
+
+	[Theory]
+	[InlineData(600, 500, "open https://play.google.com/store/apps/developer?id=RenreVel Studios")]
+	[InlineData(100, 250, "open https://play.google.com/store/apps/details?id=com.renrevel.Commando")]
+	public void MoreAppsAndShareShowAnAdThenOpenTheirPage(float x, float y, string opened) {
+		var menu = StartMenu(null);
+		var ads = AdsManager.adsAsked;
+		Assert.Contains(opened, Frame(menu, x: x, y: y));
+		Assert.Equal(ads + 1, AdsManager.adsAsked);
+	}
+
+	[Fact]
+	public void EscapeOpensTheQuitDialogWhoseButtonsCloseOrQuit() {
+		var menu = StartMenu(null);
+		var dialog = Frame(menu, KeyCode.Escape);
+		Assert.DoesNotContain("missionBtn", dialog);
+		Assert.Contains("button texNo", dialog);
+		Frame(menu, x: 800, y: 440);
+		Assert.False(Menu2.isQuit);
+		Frame(menu, KeyCode.Escape);
+		Frame(menu, x: 450, y: 440);
+		Assert.True(Application.quit);
+		Assert.Contains("missionBtn", Frame(menu, KeyCode.Escape));
+	}
+
+	[Fact]
+	public void PlayerStartsWithDefaultsAndResetRestoresThem() {
+		var properties = StartPlayer();
+		Assert.Equal((30, 0, 0, 1000f), (properties.playerAmmos, properties.playerArmorPower, properties.playerGernadesHave, properties.playerHealth));
+		properties.playerAmmos = properties.playerArmorPower = properties.playerGernadesHave = 5;
+		properties.playerHealth = 10;
+		properties.resetPlayerProperties();
+		Assert.Equal((30, 0, 0, 1000f), (properties.playerAmmos, properties.playerArmorPower, properties.playerGernadesHave, properties.playerHealth));
+	}
+
+	[Theory]
+	[InlineData(1, 1, true, false, 1)]
+	[InlineData(2, 2, false, true, 2)]
+	[InlineData(0, 2, true, true, 1)]
+	public void LoadPlayerPropertiesChoosesTheSavedGun(int saved, int weapon, bool gunTT, bool gunMachine, int savedAfter) {
+		PlayerPrefs.DeleteAll();
+		if (saved != 0)
+			PlayerPrefs.SetInt("SelectedGun", saved);
+		var properties = StartPlayer();
+		properties.loadPlayerProperties();
+		Assert.Equal((weapon, gunTT, gunMachine, savedAfter), (properties.SPlayerRotation.SelWeapon, properties.GunTT.activeSelf, properties.GunMachine.activeSelf, PlayerPrefs.GetInt("SelectedGun")));
+	}
+
+	[Fact]
+	public void SavePlayerPropertiesPrintsItsName() {
+		var output = new StringWriter();
+		Console.SetOut(output);
+		StartPlayer().savePlayerProperties();
+		Assert.Equal("savePlayerProperties", output.ToString().Trim());
+	}
+}

@@ -1,4 +1,4 @@
-// A plain stand-in for the ad service: it counts the ads asked for and shows nothing.
+// A plain stand-in for the ad service: counts the ads asked for, shows none.
 public static class AdsManager {
 	public static int adsAsked;
 

@@ -1,5 +1,4 @@
-// A plain stand-in for the Unity engine, which can't run here: only the members that src/, the
-// host program in example/ and the tests call. Nothing is rendered: each GUI call writes one line.
+// A plain stand-in for the Unity engine: only the members called. Each GUI call writes a line.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -20,7 +19,7 @@ namespace UnityEngine {
 	}
 
 	public class GameObject : Object {
-		internal List<Component> components = new List<Component>();
+		internal List<Component> components = new();
 		public bool activeSelf { get; private set; } = true;
 		public GameObject(string name) { this.name = name; }
 		public void SetActive(bool value) => activeSelf = value;
@@ -37,27 +36,27 @@ namespace UnityEngine {
 		public void Stop() => isPlaying = false;
 	}
 
-	// Kept in a file beside the program and read on first use, so that saved values survive a restart.
+	// Kept in a file beside the program, so they survive a restart.
 	public static class PlayerPrefs {
 		static readonly string file = Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.txt");
 		static Dictionary<string, string> prefs;
 		static Dictionary<string, string> Prefs => prefs ??= File.Exists(file)
 			? File.ReadAllLines(file).Select(line => line.Split('\t', 2)).ToDictionary(pair => pair[0], pair => pair[1])
-			: new Dictionary<string, string>();
+			: new();
 
 		public static string GetString(string key) => Prefs.TryGetValue(key, out string value) ? value : string.Empty;
 		public static void SetString(string key, string value) => Prefs[key] = value;
 		public static int GetInt(string key) => int.TryParse(GetString(key), out int value) ? value : 0;
 		public static void SetInt(string key, int value) => SetString(key, value.ToString());
 		public static void Save() => File.WriteAllLines(file, Prefs.Select(pair => pair.Key + "\t" + pair.Value));
-		public static void DeleteAll() => prefs = new Dictionary<string, string>();
+		public static void DeleteAll() => prefs = new();
 	}
 
 	public static class Screen { public static int width = 1280, height = 720; }
 
 	public enum KeyCode { None, Escape }
 
-	// The host sets the key pressed and the point tapped (pixels, top-left origin) for each frame.
+	// Set by the host for each frame.
 	public static class Input {
 		public static KeyCode keyDown;
 		public static (float x, float y)? tap;
@@ -77,7 +76,7 @@ namespace UnityEngine {
 	public class GUIStyle {
 		public string name;
 		public int fontSize;
-		public GUIStyleState normal = new GUIStyleState(), hover = new GUIStyleState();
+		public GUIStyleState normal = new(), hover = new();
 		public static implicit operator GUIStyle(string name) => new GUIStyle { name = name };
 	}
 
@@ -93,12 +92,10 @@ namespace UnityEngine {
 	}
 
 	public static class GUILayoutUtility {
-		// Measured plainly: 8 pixels a character, 16 high.
 		public static Rect GetRect(GUIContent content, GUIStyle style) => new Rect(0, 0, content.text.Length * 8, 16);
 	}
 
 	public static class Resources {
-		// A Texture2D named after the path when Resources/<path>.png lies beside the program, else null.
 		public static Object Load(string path, Type type = null) =>
 			File.Exists(Path.Combine(AppContext.BaseDirectory, "Resources", path + ".png")) ? new Texture2D { name = path } : null;
 	}
@@ -113,7 +110,6 @@ namespace UnityEngine {
 
 	public enum AndroidActivityIndicatorStyle { DontShow, Large }
 
-	// A device's spinner: the style set and whether it was started are recorded.
 	public static class Handheld {
 		public static AndroidActivityIndicatorStyle style;
 		public static bool indicatorStarted;

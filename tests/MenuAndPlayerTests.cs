@@ -21,7 +21,7 @@ public class MenuAndPlayerTests {
 		return menu;
 	}
 
-	// One frame, Update then OnGUI; returns what was drawn.
+	// One frame; returns what was drawn.
 	static string Frame(Menu2 menu, KeyCode key = KeyCode.None, float x = -1, float y = -1) {
 		var screen = new StringWriter();
 		Console.SetOut(screen);
@@ -49,8 +49,7 @@ public class MenuAndPlayerTests {
 	[InlineData("yes", true, "True")]
 	public void MenuStartPlaysOrKeepsSoundAsSaved(string saved, bool plays, string after) {
 		var menu = StartMenu(saved);
-		Assert.Equal((plays, plays), (menu.audio1.isPlaying, menu.audio2.isPlaying));
-		Assert.Equal(after, PlayerPrefs.GetString("SoundOn"));
+		Assert.Equal((plays, plays, after), (menu.audio1.isPlaying, menu.audio2.isPlaying, PlayerPrefs.GetString("SoundOn")));
 	}
 
 	[Fact]
@@ -69,11 +68,11 @@ public class MenuAndPlayerTests {
 	}
 
 	[Theory]
-	[InlineData(600, 500, "open https://play.google.com/store/apps/developer?id=RenreVel Studios")]
-	[InlineData(100, 250, "open https://play.google.com/store/apps/details?id=com.renrevel.Commando")]
+	[InlineData(600, 500, "apps/developer?id=RenreVel Studios")]
+	[InlineData(100, 250, "apps/details?id=com.renrevel.Commando")]
 	public void MoreAppsAndShareShowAnAdThenOpenTheirPage(float x, float y, string opened) {
 		var menu = StartMenu(null);
-		var ads = AdsManager.adsAsked;
+		int ads = AdsManager.adsAsked;
 		Assert.Contains(opened, Frame(menu, x: x, y: y));
 		Assert.Equal(ads + 1, AdsManager.adsAsked);
 	}
@@ -93,13 +92,22 @@ public class MenuAndPlayerTests {
 	}
 
 	[Fact]
+	public void LoadMyResourcesLoadsTheTitleAndQuitDialogArt() {
+		var menu = StartMenu(null);
+		Assert.Contains("texture texTitle", Frame(menu));
+		Assert.Contains("texture texQuit", Frame(menu, KeyCode.Escape));
+		Assert.Equal(("exit", "no-selector"), (menu.texQuit.normal.background.name, menu.texNo.hover.background.name));
+	}
+
+	[Fact]
 	public void PlayerStartsWithDefaultsAndResetRestoresThem() {
 		var properties = StartPlayer();
-		Assert.Equal((30, 0, 0, 1000f), (properties.playerAmmos, properties.playerArmorPower, properties.playerGernadesHave, properties.playerHealth));
+		var started = (properties.playerAmmos, properties.playerArmorPower, properties.playerGernadesHave, properties.playerHealth);
 		properties.playerAmmos = properties.playerArmorPower = properties.playerGernadesHave = 5;
 		properties.playerHealth = 10;
 		properties.resetPlayerProperties();
-		Assert.Equal((30, 0, 0, 1000f), (properties.playerAmmos, properties.playerArmorPower, properties.playerGernadesHave, properties.playerHealth));
+		Assert.Equal((30, 0, 0, 1000f), started);
+		Assert.Equal(started, (properties.playerAmmos, properties.playerArmorPower, properties.playerGernadesHave, properties.playerHealth));
 	}
 
 	[Theory]

@@ -120,6 +120,8 @@ public class Menu2 : MonoBehaviour {
 				AdsManager.ShowAd();
 				Application.OpenURL("https://play.google.com/store/apps/developer?id=RenreVel Studios");
 			}
+			if (GUI.Button(new Rect(SW*0.4f,SH*0.8f,SW*0.18f,SH*0.11f),string.Empty, aboutButton))
+				isAboutPress = true;
 			if (GUI.Button(new Rect(SW - SW *0.97f,SH*0.3f,SW*0.18f,SH*0.11f),string.Empty, texShare)) {
 				AdsManager.ShowAd();
 				Application.OpenURL("https://play.google.com/store/apps/details?id=com.renrevel.Commando.Sniper.Army.Shooter");
@@ -147,6 +149,7 @@ public class Menu2 : MonoBehaviour {
 	}
 	public void LoadMyResources() {		
 		texTitle=(Texture)Resources.Load("texTitle",typeof(Texture));
+		about=(Texture)Resources.Load("about",typeof(Texture));
 	
 		texQuitBG=(Texture)Resources.Load("texQuit",typeof(Texture));
 		texQuit.normal.background=Resources.Load("exit") as Texture2D;

@@ -92,6 +92,17 @@ public class MenuAndPlayerTests {
 	}
 
 	[Fact]
+	public void AboutButtonOpensTheAboutScreenAndEscapeClosesIt() {
+		var menu = StartMenu(null);
+		Frame(menu, x: 600, y: 600);
+		var about = Frame(menu);
+		Assert.DoesNotContain("missionBtn", about);
+		Assert.Contains("texture about", about);
+		Assert.Equal((64, 34), (menu.aboutHeading.fontSize, menu.aboutStyle.fontSize));
+		Assert.Contains("missionBtn", Frame(menu, KeyCode.Escape));
+	}
+
+	[Fact]
 	public void LoadMyResourcesLoadsTheTitleAndQuitDialogArt() {
 		var menu = StartMenu(null);
 		Assert.Contains("texture texTitle", Frame(menu));

@@ -5,20 +5,11 @@ using Xunit;
 
 // One class: the engine's state is static, so these tests must not run in parallel.
 public class MenuAndPlayerTests {
-	// Joined as the engine joins it: two AudioSources beside Menu2, styles filled as the inspector would.
 	static Menu2 StartMenu(string soundOn) {
 		PlayerPrefs.DeleteAll();
 		if (soundOn != null)
 			PlayerPrefs.SetString("SoundOn", soundOn);
-		var menuObject = new GameObject("Menu");
-		menuObject.AddComponent<AudioSource>();
-		menuObject.AddComponent<AudioSource>();
-		var menu = menuObject.AddComponent<Menu2>();
-		foreach (var field in typeof(Menu2).GetFields())
-			if (field.FieldType == typeof(GUIStyle))
-				field.SetValue(menu, new GUIStyle { name = field.Name });
-		menu.Start();
-		return menu;
+		return Program.StartMenu();
 	}
 
 	// One frame; returns what was drawn.
@@ -30,17 +21,6 @@ public class MenuAndPlayerTests {
 		menu.Update();
 		menu.OnGUI();
 		return screen.ToString();
-	}
-
-	static PlayerProperties StartPlayer() {
-		var player = new GameObject("Player");
-		var rotation = player.AddComponent<PlayerRotation>();
-		var properties = player.AddComponent<PlayerProperties>();
-		properties.SPlayerRotation = rotation;
-		properties.GunTT = new GameObject("GunTT");
-		properties.GunMachine = new GameObject("GunMachine");
-		properties.Start();
-		return properties;
 	}
 
 	[Theory]
@@ -112,7 +92,7 @@ public class MenuAndPlayerTests {
 
 	[Fact]
 	public void PlayerStartsWithDefaultsAndResetRestoresThem() {
-		var properties = StartPlayer();
+		var properties = Program.StartPlayer();
 		var started = (properties.playerAmmos, properties.playerArmorPower, properties.playerGernadesHave, properties.playerHealth);
 		properties.playerAmmos = properties.playerArmorPower = properties.playerGernadesHave = 5;
 		properties.playerHealth = 10;
@@ -129,7 +109,7 @@ public class MenuAndPlayerTests {
 		PlayerPrefs.DeleteAll();
 		if (saved != 0)
 			PlayerPrefs.SetInt("SelectedGun", saved);
-		var properties = StartPlayer();
+		var properties = Program.StartPlayer();
 		properties.loadPlayerProperties();
 		Assert.Equal((weapon, gunTT, gunMachine, savedAfter), (properties.SPlayerRotation.SelWeapon, properties.GunTT.activeSelf, properties.GunMachine.activeSelf, PlayerPrefs.GetInt("SelectedGun")));
 	}
@@ -138,7 +118,7 @@ public class MenuAndPlayerTests {
 	public void SavePlayerPropertiesPrintsItsName() {
 		var output = new StringWriter();
 		Console.SetOut(output);
-		StartPlayer().savePlayerProperties();
+		Program.StartPlayer().savePlayerProperties();
 		Assert.Equal("savePlayerProperties", output.ToString().Trim());
 	}
 }

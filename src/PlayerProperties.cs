@@ -55,8 +55,10 @@ public class PlayerProperties : MonoBehaviour{
 		}
 		else{
 			// Reached when the key is missing (GetInt returns 0) or holds any value besides 1 or
-			// 2; neither gun object is toggled here.
-			SPlayerRotation.SelWeapon = 2;
+			// 2; gun 1 is chosen and saved.
+			SPlayerRotation.SelWeapon = 1;
+			GunTT.SetActive(true);
+			GunMachine.SetActive(false);
 			PlayerPrefs.SetInt("SelectedGun",1);
 			PlayerPrefs.Save();
 		}

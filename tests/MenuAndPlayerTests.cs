@@ -104,7 +104,7 @@ public class MenuAndPlayerTests {
 	[Theory]
 	[InlineData(1, 1, true, false, 1)]
 	[InlineData(2, 2, false, true, 2)]
-	[InlineData(0, 2, true, true, 1)]
+	[InlineData(0, 1, true, false, 1)]
 	public void LoadPlayerPropertiesChoosesTheSavedGun(int saved, int weapon, bool gunTT, bool gunMachine, int savedAfter) {
 		PlayerPrefs.DeleteAll();
 		if (saved != 0)

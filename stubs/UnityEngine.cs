@@ -52,7 +52,7 @@ namespace UnityEngine {
 		public static void DeleteAll() => prefs = new();
 	}
 
-	public static class Screen { public static int width = 1280, height = 720; }
+	public static class Screen { public static int width, height; }
 
 	public enum KeyCode { None, Escape }
 

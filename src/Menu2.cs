@@ -24,7 +24,7 @@ public class Menu2 : MonoBehaviour {
 	/// </summary>
 	float SW=Screen.width;
 	float SH=Screen.height;
-	[System.NonSerializedAttribute]
+	[System.NonSerialized]
 	public static bool isPlay, isQuit;
 	public bool isAbout,isAboutPress;
 	public GUISkin mySkin;

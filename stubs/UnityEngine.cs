@@ -39,16 +39,15 @@ namespace UnityEngine {
 	// Kept in a file beside the program, so they survive a restart.
 	public static class PlayerPrefs {
 		static readonly string file = Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.txt");
-		static Dictionary<string, string> prefs;
-		static Dictionary<string, string> Prefs => prefs ??= File.Exists(file)
+		static Dictionary<string, string> prefs = File.Exists(file)
 			? File.ReadAllLines(file).Select(line => line.Split('\t', 2)).ToDictionary(pair => pair[0], pair => pair[1])
 			: new();
 
-		public static string GetString(string key) => Prefs.TryGetValue(key, out string value) ? value : string.Empty;
-		public static void SetString(string key, string value) => Prefs[key] = value;
+		public static string GetString(string key) => prefs.TryGetValue(key, out string value) ? value : string.Empty;
+		public static void SetString(string key, string value) => prefs[key] = value;
 		public static int GetInt(string key) => int.TryParse(GetString(key), out int value) ? value : 0;
 		public static void SetInt(string key, int value) => SetString(key, value.ToString());
-		public static void Save() => File.WriteAllLines(file, Prefs.Select(pair => pair.Key + "\t" + pair.Value));
+		public static void Save() => File.WriteAllLines(file, prefs.Select(pair => pair.Key + "\t" + pair.Value));
 		public static void DeleteAll() => prefs = new();
 	}
 
